@@ -1,0 +1,11 @@
+/// <summary>
+/// Flags occupy the high byte, leaving the lower 24 bits free for the tile index when combined.
+/// </summary>
+[System.Flags]
+public enum tk2dTileFlags
+{
+	None = 0x00000000,
+	FlipX = 0x01000000,
+	FlipY = 0x02000000,
+	Rot90 = 0x04000000,
+}
