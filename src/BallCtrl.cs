@@ -255,7 +255,7 @@ public class BallCtrl : MonoBehaviour {
         {
             rigidbody2D.Sleep();
         }
-        if (CreateMap.LevelNum < 15)
+        if (CreateMap.LevelNum < 16)
         {
             bg.SetSprite("bg1");
         }

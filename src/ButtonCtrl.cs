@@ -252,12 +252,12 @@ public class ButtonCtrl : MonoBehaviour
 
     private void nextLevel()
     {
-        // The increment happens before the check. Clearing level 31 (LevelNum becoming 32) ends
+        // The increment happens before the check. Clearing level 30 (LevelNum becoming 31) ends
         // the run and returns to the menu, while lower values start the next level.
         CreateMap.LevelNum++;
         EffectMusicController.Instance.Play(ClipsEffect[1]);
         changScreen1(winOverBG);
-        if (CreateMap.LevelNum < 32)
+        if (CreateMap.LevelNum < 31)
         {
             StartCoroutine("next");
         }
