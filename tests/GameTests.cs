@@ -148,17 +148,17 @@ public class GameTests : Fresh
 	{
 		Open();
 		Level(1);
-		Run("down 0 -3.9 cannon;move 1 -5.5");
+		Run("down 0 -3.9 cannon;move 0.6 -4.9");
 		Near(-1.3f, Obj("cannon").transform.localPosition.y);
 		Near(2.17f, Obj("shotline").transform.localScale.y);
-		Near(26.57f, Obj("cannonBody").transform.eulerAngles.z);
+		Near(23.2f, Obj("cannonBody").transform.eulerAngles.z);
 		Assert.Equal(STATE.relay, BallCtrl.state);
-		Run("up 1 -5.5");
+		Run("up 0.6 -4.9");
 		Assert.Equal(STATE.play, BallCtrl.state);
-		Near(-11, Velocity.x);
-		Near(22, Velocity.y);
+		Near(-6.6f, Velocity.x);
+		Near(15.4f, Velocity.y);
 		Run("down 0 -3.9 cannon;up 0 -6");
-		Near(22, Velocity.y);
+		Near(15.4f, Velocity.y);
 	}
 
 	[Fact]

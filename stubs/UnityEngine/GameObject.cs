@@ -21,8 +21,6 @@ namespace UnityEngine
 			PlayerLoop.objects.Add(this);
 		}
 
-		public GameObject() : this("New Game Object") { }
-
 		public GameObject gameObject { get { return this; } }
 
 		public bool activeSelf { get { return active; } }
