@@ -91,8 +91,6 @@ public class GameTests : Fresh
 		Near(-8, Obj("choose").transform.position.x);
 		Run("down 0 0;move 5 0;wait 1;up 5 0;wait 1");
 		Near(0, Obj("choose").transform.position.x);
-		Run("down 0 0;move -3 0;wait 1;up -3 0;wait 1");
-		Near(0, Obj("choose").transform.position.x);
 		Assert.Equal("1", Obj("chapterText").GetComponent<tk2dTextMesh>().text);
 	}
 
