@@ -33,46 +33,55 @@ public static class Host
 		return go;
 	}
 
-	static float Number(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
+	static bool Number(string[] w, int i, out float f)
+	{
+		f = 0;
+		return i < w.Length && float.TryParse(w[i], NumberStyles.Float, CultureInfo.InvariantCulture, out f);
+	}
 
 	public static void Frames(float seconds)
 	{
 		for (int i = (int)Math.Round(seconds / FrameLength); i > 0 && !PlayerLoop.quit; i--) PlayerLoop.Frame(FrameLength);
 	}
 
-	/// <summary>Runs one command and returns the summary line, or what show tells.</summary>
+	/// <summary>Runs one command and returns the summary line, or what show tells; the command list when
+	/// its key name, numbers or words can't be read. Show and click take the rest of the line as the name.</summary>
 	public static string Run(string line)
 	{
 		string[] w = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
-		GameObject target = w.Length > 1 ? Find(w[1]) : null;
+		string name = line.Trim().Substring(w[0].Length).Trim();
+		GameObject target = w.Length > 1 ? Find(w[0] == "click" || w[0] == "show" ? name : w[1]) : null;
+		float x, y;
+		bool xy = Number(w, 1, out x) & Number(w, 2, out y);
+		KeyCode key;
 		switch (w[0])
 		{
-			case "click":
-				if (target == null || target.GetComponent<tk2dUIItem>() == null) return "no button " + w[1];
+			case "click" when w.Length > 1:
+				if (target == null || target.GetComponent<tk2dUIItem>() == null) return "no button " + name;
 				target.GetComponent<tk2dUIItem>().Click();
 				break;
-			case "down":
-				PlayerLoop.Press(Number(w[1]), Number(w[2]), w.Length > 3 ? Find(w[3]) : null);
+			case "down" when xy:
+				PlayerLoop.Press(x, y, w.Length > 3 ? Find(w[3]) : null);
 				break;
-			case "move":
-				PlayerLoop.Move(Number(w[1]), Number(w[2]));
+			case "move" when xy:
+				PlayerLoop.Move(x, y);
 				break;
-			case "up":
-				PlayerLoop.Release(Number(w[1]), Number(w[2]));
+			case "up" when xy:
+				PlayerLoop.Release(x, y);
 				break;
-			case "key":
-				PlayerLoop.Key((KeyCode)Enum.Parse(typeof(KeyCode), w[1]));
+			case "key" when w.Length > 1 && Enum.TryParse(w[1], out key):
+				PlayerLoop.Key(key);
 				break;
-			case "hit":
+			case "hit" when w.Length > 1:
 				GameObject other = w.Length > 2 ? Find(w[2]) : GameScene.Ball.gameObject;
 				if (target == null || other == null) return "nothing to hit";
 				PlayerLoop.Contact(target, other);
 				break;
-			case "wait":
-				Frames(Number(w[1]));
+			case "wait" when Number(w, 1, out x):
+				Frames(x);
 				return Summary();
-			case "show":
-				return target == null ? "no object " + w[1] : Show(target);
+			case "show" when w.Length > 1:
+				return target == null ? "no object " + name : Show(target);
 			default:
 				return "commands: click NAME, down X Y [NAME], move X Y, up X Y, key NAME, hit NAME [OTHER], wait SECONDS, show NAME";
 		}
