@@ -36,7 +36,7 @@ public class BackgroundMusicController : MonoBehaviour {
         print("awake+++++++BackgroundMusicController");
         
 		// The first instance survives scene loads. Any later copy destroys itself and skips Setup.
-		if(instance == null)
+		if(instance == null || instance == this)
 		{
 			instance = this;
 			DontDestroyOnLoad(gameObject);
@@ -58,17 +58,16 @@ public class BackgroundMusicController : MonoBehaviour {
 			audioSrc = gameObject.GetComponent<AudioSource>();
 		}
 		
-		// Looping and the saved on/off state are applied only when the AudioSource is added here,
-		// not to one already on the object.
+		// Looping is applied only when the AudioSource is added here, not to one already on the
+		// object; the saved on/off state is applied to either.
 		if(audioSrc == null){
 			audioSrc =(AudioSource) gameObject.AddComponent<AudioSource>();
 			
 			audioSrc.playOnAwake = false;
 			audioSrc.loop = true;
-			
-			// check if backgound music is activated
-			CheckBGMusicState();
 		}
+		// check if backgound music is activated
+		CheckBGMusicState();
 	}
 	
 	// plays a clip

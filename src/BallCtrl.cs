@@ -34,6 +34,11 @@ public class BallCtrl : MonoBehaviour {
         transform.localScale = new Vector3(1,1,1);
 	}
 
+	void OnDestroy () {
+        GameEventManager.GameStart -= GameStart;
+        GameEventManager.GameOver -= GameOver;
+	}
+
 	void GameStart(){
         
         transform.localScale = new Vector3(1,1,1);

@@ -59,6 +59,12 @@ public class ButtonCtrl : MonoBehaviour
         }
     }
 
+    void OnDestroy()
+    {
+        GameEventManager.GameStart -= GameStart;
+        GameEventManager.GameOver -= GameOver;
+    }
+
     private void GameStart()
     {
 
@@ -335,7 +341,7 @@ public class ButtonCtrl : MonoBehaviour
         tempScreen1.SetActive(false);
         iTween.ColorTo(changeBG, new Color(1, 1, 1, .1f), .5f);
         yield return new WaitForSeconds(.5f);
-        changeBG.SetActive(true);
+        changeBG.SetActive(false);
         // Overshoot path: -7 to 0.6 to -0.6 to 0.2 to -0.2 to 0 gives a damped bounce into the
         // center.
         Vector3[] path = new Vector3[6];
@@ -373,7 +379,7 @@ public class ButtonCtrl : MonoBehaviour
         tempScreen2.SetActive(true);
         iTween.ColorTo(changeBG, new Color(1, 1, 1, .1f), .5f);
         yield return new WaitForSeconds(.5f);
-        changeBG.SetActive(true);
+        changeBG.SetActive(false);
     }
 
     private void titleStart()
@@ -409,7 +415,8 @@ public class ButtonCtrl : MonoBehaviour
     {
         EffectMusicController.Instance.Play(ClipsEffect[1]);
         // Escape steps back one layer: it quits from the title, goes back from chapter select, and
-        // otherwise opens the quit dialog while freezing the ball the same way pauseButton does.
+        // otherwise opens the quit dialog while freezing the ball the same way pauseButton does,
+        // unless the pause dialog has already frozen it and saved its velocity and state.
         if (Title.activeSelf)
         {
             Application.Quit();
@@ -420,19 +427,21 @@ public class ButtonCtrl : MonoBehaviour
         }
         else if (!quitBG.activeSelf)
         {
-            tempVel = ball.gameObject.rigidbody2D.velocity;
-            ball.gameObject.rigidbody2D.velocity = Vector2.zero;
-            tempState = BallCtrl.state;
-            BallCtrl.state = STATE.pause;
+            if (!pauseBG.activeSelf)
+            {
+                tempVel = ball.gameObject.rigidbody2D.velocity;
+                ball.gameObject.rigidbody2D.velocity = Vector2.zero;
+                tempState = BallCtrl.state;
+                BallCtrl.state = STATE.pause;
+            }
             quitBG.SetActive(true);
         }
     }
 
     void Update()
     {
-        // GetKey fires every frame while Escape is held, so quit() can run several times during
-        // one press.
-        if (Input.GetKey(KeyCode.Escape))
+        // GetKeyDown fires once a press, so holding Escape steps back only one layer.
+        if (Input.GetKeyDown(KeyCode.Escape))
         {
             quit();
         }

@@ -19,6 +19,12 @@ public class CameraCtrl : MonoBehaviour
         move = true;
     }
 
+    void OnDestroy()
+    {
+        GameEventManager.GameStart -= GameStart;
+        GameEventManager.GameOver -= GameOver;
+    }
+
     private void GameStart()
     {
         transform.position = Center;

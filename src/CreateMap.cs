@@ -50,6 +50,10 @@ public class CreateMap : MonoBehaviour {
 		GameEventManager.GameStart += GameStart;
 		GameEventManager.GameOver += GameOver;
 	}
+	void OnDestroy () {
+		GameEventManager.GameStart -= GameStart;
+		GameEventManager.GameOver -= GameOver;
+	}
 	void GameStart(){
 		// Removes the previous level's instance before the new one is spawned.
 		Destroy(temp);

@@ -33,7 +33,7 @@ public class EffectMusicController : MonoBehaviour {
 	private void Awake()
 	{
 		cameraTemp=GameObject.FindGameObjectWithTag("MainCamera");
-		if(instance == null)
+		if(instance == null || instance == this)
 		{
 			instance = this;
 			DontDestroyOnLoad(gameObject);
@@ -61,10 +61,9 @@ public class EffectMusicController : MonoBehaviour {
 			audioSrc =(AudioSource) gameObject.AddComponent<AudioSource>();
 			
 			audioSrc.playOnAwake = false;
-			// check in music state
-			
-			CheckSoundEffectState();
 		}
+		// check in music state
+		CheckSoundEffectState();
 	}
 	
 	// plays a clip

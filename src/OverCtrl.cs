@@ -34,10 +34,15 @@ public class OverCtrl : MonoBehaviour
 	void Start ()
 	{
 		
-		// Subscribes without ever unsubscribing, so a destroyed instance would still receive later
-		// events.
+		// Unsubscribes in OnDestroy, so a destroyed instance receives no later events.
 		GameEventManager.GameStart += GameStart;
 		GameEventManager.GameOver += GameOver;
+	}
+
+	void OnDestroy ()
+	{
+		GameEventManager.GameStart -= GameStart;
+		GameEventManager.GameOver -= GameOver;
 	}
 
 	void GameStart ()

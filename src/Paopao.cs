@@ -9,6 +9,11 @@ public class Paopao : MonoBehaviour
 		GameEventManager.GameOver += GameOver;
 	}
 
+	void OnDestroy ()
+	{
+		GameEventManager.GameOver -= GameOver;
+	}
+
 	void GameOver ()
 	{
 

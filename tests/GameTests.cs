@@ -114,6 +114,8 @@ public class GameTests : Fresh
 	public void PickingALevelStartsIt()
 	{
 		Open();
+		// A second load of the scene: nothing of the first may still answer the game's events.
+		Open();
 		Level(1);
 		Assert.Equal(1, CreateMap.LevelNum);
 		Assert.Equal(Obj("map").transform, Obj("lv1(Clone)").transform.parent);
@@ -382,6 +384,9 @@ public class GameTests : Fresh
 		Run("click resume");
 		Assert.Equal(STATE.inpaopao, BallCtrl.state);
 		Assert.Equal(new Vector2(0, 1.8f), Velocity);
+		Run("click pause;key Escape;click quitNo");
+		Assert.Equal(STATE.inpaopao, BallCtrl.state);
+		Assert.Equal(new Vector2(0, 1.8f), Velocity);
 	}
 
 	[Fact]
@@ -399,6 +404,13 @@ public class GameTests : Fresh
 		Assert.StartsWith("[chapter select]", Host.Summary());
 		Run("key Escape;wait 1.2");
 		Assert.StartsWith("[title]", Host.Summary());
+		Run("click start;wait 1.2");
+		for (int i = 0; i < 40; i++)
+		{
+			PlayerLoop.Key(KeyCode.Escape);
+			PlayerLoop.Frame(Host.FrameLength);
+		}
+		Assert.StartsWith("[title]", Run("wait 0.2"));
 		Assert.False(PlayerLoop.quit);
 		Run("key Escape");
 		Assert.True(PlayerLoop.quit);

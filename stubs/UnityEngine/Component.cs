@@ -9,7 +9,14 @@ namespace UnityEngine
 	public class Component : Object
 	{
 		public GameObject gameObject { get; internal set; }
-		public Transform transform { get { return gameObject.transform; } }
+		public Transform transform
+		{
+			get
+			{
+				if (destroyed) throw new MissingReferenceException("The " + GetType().Name + " has been destroyed but is still used.");
+				return gameObject.transform;
+			}
+		}
 		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
 		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
 		public Rigidbody2D rigidbody2D { get { return GetComponent<Rigidbody2D>(); } }

@@ -26,6 +26,12 @@ namespace UnityEngine
 		public bool isTrigger;
 	}
 
+	/// <summary>Thrown when a script reaches a destroyed object through its transform or SetActive.</summary>
+	public class MissingReferenceException : Exception
+	{
+		public MissingReferenceException(string message) : base(message) { }
+	}
+
 	public class Collision2D
 	{
 		public GameObject gameObject { get; internal set; }
@@ -34,7 +40,7 @@ namespace UnityEngine
 	public static class Input
 	{
 		internal static bool down, up;
-		internal static readonly HashSet<KeyCode> keys = new HashSet<KeyCode>();
+		internal static readonly HashSet<KeyCode> keys = new HashSet<KeyCode>(), lastKeys = new HashSet<KeyCode>();
 
 		public static Vector3 mousePosition { get; internal set; }
 
@@ -44,6 +50,9 @@ namespace UnityEngine
 		public static bool GetMouseButtonUp(int button) { return button == 0 && up; }
 
 		public static bool GetKey(KeyCode key) { return keys.Contains(key); }
+
+		/// <summary>True only in the first frame that the key is held.</summary>
+		public static bool GetKeyDown(KeyCode key) { return keys.Contains(key) && !lastKeys.Contains(key); }
 	}
 
 	/// <summary>Orthographic: the screen centre is the camera's position, at PixelsPerUnit pixels a unit.</summary>

@@ -34,6 +34,7 @@ namespace UnityEngine
 
 		public void SetActive(bool value)
 		{
+			if (destroyed) throw new MissingReferenceException("The GameObject '" + name + "' has been destroyed but is still used.");
 			if (active == value) return;
 			bool was = activeInHierarchy;
 			active = value;

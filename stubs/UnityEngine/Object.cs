@@ -52,6 +52,7 @@ namespace UnityEngine
 		/// <summary>Copies a whole hierarchy with its components; references inside it point at the copies.</summary>
 		public static Object Instantiate(Object original)
 		{
+			if (IsNull(original)) throw new ArgumentException("The Object you want to instantiate is null.");
 			GameObject source = original as GameObject ?? ((Component)original).gameObject;
 			Dictionary<Object, Object> map = new Dictionary<Object, Object>();
 			GameObject root = Copy(source, null, map);

@@ -28,12 +28,18 @@ namespace UnityEngine
 		/// <summary>Drops every object of the previous scene and starts the named one empty.</summary>
 		public static void LoadScene(string name)
 		{
-			foreach (GameObject go in objects) go.destroyed = true;
+			foreach (GameObject go in objects.ToArray()) Destroyed(go);
+			foreach (GameObject go in objects)
+			{
+				go.destroyed = true;
+				foreach (Component c in go.components) c.destroyed = true;
+			}
 			objects.Clear();
 			destroyQueue.Clear();
 			coroutines.Clear();
 			contacts.Clear();
 			Input.keys.Clear();
+			Input.lastKeys.Clear();
 			Input.down = Input.up = pressed = released = quit = false;
 			pressTarget = mouseDownObject = null;
 			Time.timeScale = 1;
@@ -107,6 +113,8 @@ namespace UnityEngine
 			foreach (Object o in destroyQueue.ToArray()) DestroyNow(o);
 			destroyQueue.Clear();
 			Input.down = Input.up = false;
+			Input.lastKeys.Clear();
+			Input.lastKeys.UnionWith(Input.keys);
 			Input.keys.Clear();
 		}
 
@@ -216,6 +224,7 @@ namespace UnityEngine
 					if (mb.enabled && mb.awoken) Call(mb, "OnDisable", null);
 					mb.StopAllCoroutines();
 				}
+				if (mb != null && mb.awoken) Call(mb, "OnDestroy", null);
 				c.gameObject.components.Remove(c);
 				c.destroyed = true;
 				return;
@@ -224,10 +233,18 @@ namespace UnityEngine
 			if (go.transform.parentTransform != null) go.transform.parentTransform.children.Remove(go.transform);
 			foreach (GameObject g in new List<GameObject>(go.Subtree()))
 			{
+				Destroyed(g);
 				g.destroyed = true;
 				foreach (Component c in g.components) c.destroyed = true;
 				objects.Remove(g);
 			}
+		}
+
+		/// <summary>OnDestroy on each behaviour of the object that has woken, as the engine calls it.</summary>
+		static void Destroyed(GameObject go)
+		{
+			foreach (Component c in go.components.ToArray())
+				if (c is MonoBehaviour && ((MonoBehaviour)c).awoken) Call(c, "OnDestroy", null);
 		}
 
 		internal static MethodInfo Method(Type type, string name)
