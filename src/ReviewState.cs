@@ -1,0 +1,8 @@
+/// <summary>
+/// Two-state on or off switch.
+/// </summary>
+public enum ReviewState
+{
+	Off,
+	On
+}
