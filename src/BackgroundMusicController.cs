@@ -61,7 +61,7 @@ public class BackgroundMusicController : MonoBehaviour {
 		// Looping is applied only when the AudioSource is added here, not to one already on the
 		// object; the saved on/off state is applied to either.
 		if(audioSrc == null){
-			audioSrc =(AudioSource) gameObject.AddComponent<AudioSource>();
+			audioSrc = gameObject.AddComponent<AudioSource>();
 			
 			audioSrc.playOnAwake = false;
 			audioSrc.loop = true;

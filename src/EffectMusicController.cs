@@ -58,7 +58,7 @@ public class EffectMusicController : MonoBehaviour {
 		}
 		
 		if(audioSrc == null){
-			audioSrc =(AudioSource) gameObject.AddComponent<AudioSource>();
+			audioSrc = gameObject.AddComponent<AudioSource>();
 			
 			audioSrc.playOnAwake = false;
 		}
