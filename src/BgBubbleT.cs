@@ -26,10 +26,9 @@ public class BgBubbleT : MonoBehaviour {
 		Angle = Random.Range (60f, 120f);
 		Size = Random.Range (0.4f, 0.8f);
 		transform.localScale = new Vector3 (Size, Size, 1);
-		// 0.017453292 turns degrees into radians. Speed scales with size, so Size 0.5 at 90° gives
-		// Vy = 0.5 * MoveSpeed and Vx = 0.
-		float Vy = MoveSpeed * Mathf.Sin (0.017453292f * Angle) * Size; 
-		float Vx = MoveSpeed * Mathf.Cos (0.017453292f * Angle) * Size;
+		// Speed scales with size, so Size 0.5 at 90° gives Vy = 0.5 * MoveSpeed and Vx = 0.
+		float Vy = MoveSpeed * Mathf.Sin (Mathf.Deg2Rad * Angle) * Size; 
+		float Vx = MoveSpeed * Mathf.Cos (Mathf.Deg2Rad * Angle) * Size;
 		//x范围。
 		xPos = Random.Range (-xLength,xLength);
 		if (Vy < 0)
@@ -57,8 +56,8 @@ public class BgBubbleT : MonoBehaviour {
 			Angle = Random.Range (60f, 120f);
 			Size = Random.Range (0.4f, 0.8f);
 			transform.localScale = new Vector3 (Size, Size, 1);
-			float Vy = MoveSpeed * Mathf.Sin (0.017453292f * Angle) * Size; 
-			float Vx = MoveSpeed * Mathf.Cos (0.017453292f * Angle) * Size;
+			float Vy = MoveSpeed * Mathf.Sin (Mathf.Deg2Rad * Angle) * Size; 
+			float Vx = MoveSpeed * Mathf.Cos (Mathf.Deg2Rad * Angle) * Size;
 			if (Vy < 0)
 				Vy = -Vy;
 			if (Vx * xPos< 0)
