@@ -43,10 +43,8 @@ public class BallCtrl : MonoBehaviour {
         
         transform.localScale = new Vector3(1,1,1);
         // Leftover UFO and bubble from the previous round are removed before the ball resets.
-        GameObject ufo = ufotemp;
-        GameObject paopao = paopaotemp;
-        Destroy(ufo);
-        Destroy(paopao);
+        Destroy(ufotemp);
+        Destroy(paopaotemp);
         state = STATE.relay;   
         rigidbody2D.velocity = Vector2.zero;
        
@@ -101,15 +99,13 @@ public class BallCtrl : MonoBehaviour {
 		if(other.gameObject.tag == "dount"){
             EffectMusicController.Instance.Play(EffectClips[2]);
 			other.gameObject.GetComponent<Dount>().Shock();
-			Vector2 v = rigidbody2D.velocity;
 			// Each bumper hit multiplies speed, so repeated hits keep adding speed.
-			rigidbody2D.velocity = 1.3f * v;
+			rigidbody2D.velocity = 1.3f * rigidbody2D.velocity;
 		}
         if (other.gameObject.tag == "sideline")
         {
             EffectMusicController.Instance.Play(EffectClips[2]);
-            Vector2 v1 = rigidbody2D.velocity;
-            rigidbody2D.velocity = 1.5f * v1;
+            rigidbody2D.velocity = 1.5f * rigidbody2D.velocity;
             other.gameObject.GetComponent<tk2dSpriteAnimator>().Play("sideline");
         }
 		if(other.gameObject.tag == "land"){
@@ -151,8 +147,7 @@ public class BallCtrl : MonoBehaviour {
                 }
             }
             // Entering a UFO pops any bubble the ball is carrying.
-            GameObject paopaoDes = paopaotemp;
-            Destroy(paopaoDes);
+            Destroy(paopaotemp);
 			
 			ufotemp = other.gameObject;
 			other.gameObject.GetComponent<UfoMain>().move = true;

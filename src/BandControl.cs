@@ -71,9 +71,8 @@ public class BandControl : MonoBehaviour {
 		Band.transform.localScale = new Vector3 (1f,1f,1f);
 		// The scene position is the resting spot, and the raised spot is 1.8 units above it.
 		DownPos = transform.position;
-		Vector3 tmpv = DownPos;
-		tmpv.y += 1.8f;
-		UpPos = tmpv;
+		UpPos = DownPos;
+		UpPos.y += 1.8f;
 	}
 	
 	// Update is called once per frame

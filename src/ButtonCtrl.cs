@@ -155,11 +155,8 @@ public class ButtonCtrl : MonoBehaviour
     //拖拽
     private void CheckPosition()
     {
-        Vector3 checkVector = choose.transform.position;
-        float x = checkVector.x;
-        float y = checkVector.y;
         // Locks the list to y = 0 and z = -3 so dragging only moves it horizontally.
-        choose.transform.position = new Vector3(x, 0, -3);
+        choose.transform.position = new Vector3(choose.transform.position.x, 0, -3);
     }
 
     /// <summary>
@@ -198,8 +195,7 @@ public class ButtonCtrl : MonoBehaviour
         level = 1;
         for (int i = 2; i < 31; i++)
         {
-            string temp = "lv" + i.ToString();
-            level += PlayerPrefs.GetInt(temp);
+            level += PlayerPrefs.GetInt("lv" + i);
         }
     }
 
@@ -502,8 +498,7 @@ public class ButtonCtrl : MonoBehaviour
                 // marker.
                 if (LastMousePostion != Vector3.zero)
                 {
-                    Vector3 temp = (Camera.main.ScreenToWorldPoint(Input.mousePosition) - LastMousePostion);
-                    choose.transform.position = temp + choose.transform.position;
+                    choose.transform.position += Camera.main.ScreenToWorldPoint(Input.mousePosition) - LastMousePostion;
                 }
                 LastMousePostion = Camera.main.ScreenToWorldPoint(Input.mousePosition);
                 CheckPosition();

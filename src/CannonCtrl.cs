@@ -38,8 +38,7 @@ public class CannonCtrl : MonoBehaviour
 
     private void shot()
     {
-        GameObject tipBG;
-        tipBG = GameObject.Find("tipBG");
+        GameObject tipBG = GameObject.Find("tipBG");
         if (tipBG != null)
         {
             tipBG.SetActive(false);
@@ -64,8 +63,7 @@ public class CannonCtrl : MonoBehaviour
             Vector2 mousePosition = new Vector2(Camera.main.ScreenToWorldPoint(Input.mousePosition).x, Camera.main.ScreenToWorldPoint(Input.mousePosition).y);
             // Aim vector from the cannon body to the cursor. The launch goes opposite to this, so
             // pulling back fires forward.
-            Vector2 vel = mousePosition - bodyPosition;
-            this.vel = vel;
+            vel = mousePosition - bodyPosition;
 
             //算出移动速度
             float speed = Mathf.Sqrt(vel.x * vel.x + vel.y * vel.y);
@@ -98,8 +96,7 @@ public class CannonCtrl : MonoBehaviour
     // 检查一下箭头和屏幕的距离
     private void CheckPosition()
     {
-        Vector3 checkVector = transform.position;
-        float y = checkVector.y;
+        float y = transform.position.y;
         if (y > body.transform.position.y - 0.3f)
         {
             y = body.transform.position.y - 0.3f;

@@ -59,12 +59,8 @@ public class ChooseCtrl : MonoBehaviour {
     }
     void CheckPosition()
     {
-        Vector3 pos = transform.position;
-        float x = pos.x;
-        float y = pos.y;
-
         // Locks y to 0 and z to -3 so a drag only moves the strip sideways.
-        transform.position = new Vector3(x,0,-3);
+        transform.position = new Vector3(transform.position.x,0,-3);
 
     }
 	// Update is called once per frame

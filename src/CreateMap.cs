@@ -60,10 +60,9 @@ public class CreateMap : MonoBehaviour {
 		// The star count restarts at zero for each level.
 		tempStarNum=0;
 		changePrefab();
-		GameObject one=Instantiate(Prefab) as GameObject;
-		temp=one;
-		one.transform.parent=parent;
-		one.transform.localPosition=new Vector3(0,5.68888f,0);
+		temp=Instantiate(Prefab) as GameObject;
+		temp.transform.parent=parent;
+		temp.transform.localPosition=new Vector3(0,5.68888f,0);
 		// run arms the win check in Update. It stays false until the first start, so no win can
 		// fire before a level exists.
 		run=true;

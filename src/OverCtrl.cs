@@ -72,9 +72,7 @@ public class OverCtrl : MonoBehaviour
 			StartCoroutine("winOver");
 			// Unlocks the next level by writing 1 under "lv" plus the number; for level 3 the key
 			// is "lv4".
-			int newLvnum=CreateMap.LevelNum+1;
-			string blv="lv"+newLvnum.ToString();
-			PlayerPrefs.SetInt(blv,1);
+			PlayerPrefs.SetInt("lv"+(CreateMap.LevelNum+1),1);
 		}else{
 			StartCoroutine("failOver");
 		}

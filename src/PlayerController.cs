@@ -65,9 +65,8 @@ public class PlayerController : MonoBehaviour {
     
     void CheckPosition()
     {
-        Vector3 pos = transform.position;
-        float x = pos.x;
-        float y = pos.y;
+        float x = transform.position.x;
+        float y = transform.position.y;
 
         // For example, a left border at x -50 keeps the ship at x -40 or more.
         if(x <= border_left.transform.position.x + 10f)
