@@ -121,8 +121,8 @@ public class BallCtrl : MonoBehaviour {
 		if(other.gameObject.tag == "star"){
             EffectMusicController.Instance.Play(EffectClips[1]);
 			CreateMap.tempStarNum++;
-			GameObject ego = Instantiate(spark25) as GameObject;
-			ego.transform.position = other.transform.position;
+			GameObject spark = Instantiate(spark25) as GameObject;
+			spark.transform.position = other.transform.position;
 			Destroy(other.gameObject);
 		}
         if(other.gameObject.tag == "null"){
@@ -194,10 +194,10 @@ public class BallCtrl : MonoBehaviour {
         Vector2 v = rigidbody2D.velocity;
         rigidbody2D.Sleep();
         ufoPostion = GameObject.Find("ufoPostion");
-        GameObject Twister = Instantiate(twisterPrefab) as GameObject;
-        Twister.transform.position = ufoPostion.transform.position;
+        GameObject twister = Instantiate(twisterPrefab) as GameObject;
+        twister.transform.position = ufoPostion.transform.position;
         yield return new WaitForSeconds(0.8f);
-        Destroy(Twister);
+        Destroy(twister);
         GameObject ufo = Instantiate(ufoPrefab) as GameObject;
         ufo.transform.position = ufoPostion.transform.position;
         yield return new WaitForSeconds(0.3f);

@@ -56,13 +56,13 @@ public class CreateMap : MonoBehaviour {
 	}
 	void GameStart(){
 		// Removes the previous level's instance before the new one is spawned.
-		Destroy(temp);
+		Destroy(currentLevel);
 		// The star count restarts at zero for each level.
 		tempStarNum=0;
 		changePrefab();
-		temp=Instantiate(Prefab) as GameObject;
-		temp.transform.parent=parent;
-		temp.transform.localPosition=new Vector3(0,5.68888f,0);
+		currentLevel=Instantiate(Prefab) as GameObject;
+		currentLevel.transform.parent=parent;
+		currentLevel.transform.localPosition=new Vector3(0,5.68888f,0);
 		// run arms the win check in Update. It stays false until the first start, so no win can
 		// fire before a level exists.
 		run=true;
@@ -169,109 +169,109 @@ public class CreateMap : MonoBehaviour {
 	public static bool isWin;
     public static int tempStarNum;
 	bool run;
-	GameObject temp;
+	GameObject currentLevel;
 	/// <summary>
 	/// Target star count per level; for example, level 1 needs 5 and level 18 needs 18. For
 	/// LevelNum outside 1..30 the target stays 0, which equals the count right after GameStart
 	/// resets it.
 	/// </summary>
 	bool win(){
-		int thisLV=0;
+		int targetStars=0;
 		switch(LevelNum){
 		case 1:
-			thisLV=5;
+			targetStars=5;
 			break;
 		case 2:
-			thisLV=6;
+			targetStars=6;
 			break;
 		case 3:
-			thisLV=10;
+			targetStars=10;
 			break;
 		case 4:
-			thisLV=6;
+			targetStars=6;
 			break;
 		case 5:
-			thisLV=8;
+			targetStars=8;
 			break;
 		case 6:
-			thisLV=10;
+			targetStars=10;
 			break;
 		case 7:
-			thisLV=11;
+			targetStars=11;
 			break;
 		case 8:
-			thisLV=14;
+			targetStars=14;
 			break;
 		case 9:
-			thisLV=10;
+			targetStars=10;
 			break;
 		case 10:
-			thisLV=9;
+			targetStars=9;
 			break;
         case 11:
-            thisLV = 14;
+            targetStars = 14;
             break;
         case 12:
-            thisLV = 11;
+            targetStars = 11;
             break;
         case 13:
-            thisLV = 10;
+            targetStars = 10;
             break;
         case 14:
-            thisLV = 12;
+            targetStars = 12;
             break;
         case 15:
-            thisLV = 12;
+            targetStars = 12;
             break;
         case 16:
-            thisLV = 10;
+            targetStars = 10;
             break;
         case 17:
-            thisLV = 17;
+            targetStars = 17;
             break;
         case 18:
-            thisLV = 18;
+            targetStars = 18;
             break;
         case 19:
-            thisLV = 14;
+            targetStars = 14;
             break;
         case 20:
-            thisLV = 12;
+            targetStars = 12;
             break;
 
         case 21:
-            thisLV = 11;
+            targetStars = 11;
             break;
         case 22:
-            thisLV = 9;
+            targetStars = 9;
             break;
         case 23:
-            thisLV = 12;
+            targetStars = 12;
             break;
         case 24:
-            thisLV = 13;
+            targetStars = 13;
             break;
         case 25:
-            thisLV = 10;
+            targetStars = 10;
             break;
         case 26:
-            thisLV = 12;
+            targetStars = 12;
             break;
         case 27:
-            thisLV = 12;
+            targetStars = 12;
             break;
         case 28:
-            thisLV = 15;
+            targetStars = 15;
             break;
         case 29:
-            thisLV = 11;
+            targetStars = 11;
             break;
         case 30:
-            thisLV = 13;
+            targetStars = 13;
             break;
 		}
 		// Only an exact match with the target counts as a win.
-		if(thisLV==tempStarNum){
+		if(targetStars==tempStarNum){
 			return true;
 		}
 		return false;

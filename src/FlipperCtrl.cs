@@ -92,9 +92,9 @@ public class FlipperCtrl : MonoBehaviour
 			if (Input.GetMouseButtonUp(0))
 			{
 				// The first release removes the on-screen hint, looked up by name each time.
-				GameObject ht=GameObject.Find ("helpTip");
-				if(ht!=null){
-					Destroy(ht);
+				GameObject helpTip=GameObject.Find ("helpTip");
+				if(helpTip!=null){
+					Destroy(helpTip);
 				}
 				StopCoroutine("leftShot");
 				StopCoroutine("rightShot");
