@@ -2,7 +2,7 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 1 to 18: the game scene played through the example's commands.</summary>
+/// <summary>The game scene played through the example's commands.</summary>
 public class GameTests : Fresh
 {
 	static AudioSource Music { get { return BackgroundMusicController.Instance.GetComponent<AudioSource>(); } }

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 19 to 24: the parts outside the scene, on the smallest objects they need.</summary>
+/// <summary>The parts outside the scene, on the smallest objects they need.</summary>
 public class PartsTests : Fresh
 {
 	static void Camera()
